@@ -4,7 +4,6 @@ using TaleWorlds.Core;
 using TaleWorlds.MountAndBlade;
 using TaleWorlds.ObjectSystem;
 using TaleWorlds.Engine;
-using TaleWorlds.MountAndBlade.Objects.Siege;
 
 namespace MosinCrossbow
 {
