@@ -13,7 +13,7 @@ namespace MosinCrossbow
         {
             // A non-serialized listener is not written to the save, so it is attached again each
             // time this behavior is registered.
-            CampaignEvents.OnMissionStartedEvent.AddNonSerializedListener(this, new Action<IMission>(FindBattle));
+            CampaignEvents.OnMissionStartedEvent.AddNonSerializedListener(this, FindBattle);
         }
 
         /// <summary>

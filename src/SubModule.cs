@@ -11,7 +11,7 @@ namespace MosinCrossbow
     {
         private void AddBehaviors(CampaignGameStarter gameInitializer)
         {
-            gameInitializer.AddBehavior((CampaignBehaviorBase)new CampaignBehavior());
+            gameInitializer.AddBehavior(new CampaignBehavior());
         }
 
         public override void OnCampaignStart(Game game, object starterObject)
