@@ -50,8 +50,8 @@ namespace MosinCrossbow
             if (wieldIndex != EquipmentIndex.None)
             {
                 MissionWeapon weapon = Agent.Main.Equipment[wieldIndex];
-                WeaponComponentData currentUsageItemSecond = weapon.CurrentUsageItem;
-                if (currentUsageItemSecond != null && currentUsageItemSecond.IsRangedWeapon && currentUsageItemSecond.WeaponClass == WeaponClass.Musket)
+                WeaponComponentData currentUsageItem = weapon.CurrentUsageItem;
+                if (currentUsageItem != null && currentUsageItem.IsRangedWeapon && currentUsageItem.WeaponClass == WeaponClass.Musket)
                 {
                     // Only these two item ids are affected, and other muskets reload normally.
                     if (weapon.Item.StringId == "mosin_nagant_m91_bm168" || weapon.Item.StringId == "mosin_nagant_m91_bm1682")
