@@ -3,7 +3,6 @@ using TaleWorlds.Core;
 using TaleWorlds.Engine;
 using TaleWorlds.MountAndBlade;
 using TaleWorlds.ObjectSystem;
-using MosinCrossbow;
 
 namespace MosinCrossbow
 {
