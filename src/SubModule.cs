@@ -18,8 +18,7 @@ namespace MosinCrossbow
             // Only campaign games get the behavior, and other game types return early.
             if (!(game.GameType is Campaign))
                 return;
-            CampaignGameStarter gameInitializer = starterObject as CampaignGameStarter;
-            this.AddBehaviors(gameInitializer);
+            this.AddBehaviors(starterObject as CampaignGameStarter);
         }
 
         public override void OnGameLoaded(Game game, object initializerObject)
